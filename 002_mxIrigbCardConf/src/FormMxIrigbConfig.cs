@@ -36,11 +36,11 @@ namespace mxIrigbCardConf
         private class PortInfo
         {
             public string name;
-            public _PORT_LIST_ port = _PORT_LIST_.PORTLIST_INVALID;
+            public _PORT_LIST_ port = _PORT_LIST_.PORT_UNKNOWN;
             public bool supportDifferential = true;
-            public _PARITY_CHECK_MODE_ parityCheckMode = _PARITY_CHECK_MODE_.PARITYCHECK_EVEN;
-            public _SIGNAL_TYPE_ signalType = _SIGNAL_TYPE_.SIGNALTYPE_OFF;
-            public _OUTPUT_MODE_ outputMode = _OUTPUT_MODE_.OUTPUTMODE_INVALID;
+            public _PARITY_CHECK_MODE_ parityCheckMode = _PARITY_CHECK_MODE_.PARITY_CHECK_EVEN;
+            public _SIGNAL_TYPE_ signalType = _SIGNAL_TYPE_.TYPE_UNKNOWN;
+            public _OUTPUT_MODE_ outputMode = _OUTPUT_MODE_.MODE_UNKNOWN;
             public bool inverse = false;
         }
 
@@ -123,27 +123,27 @@ namespace mxIrigbCardConf
                         this.Text += " (DA-IRIGB-S)";
 
                         p = new PortInfo();
-                        p.name = "Fiber"; p.port = _PORT_LIST_.PORTLIST_FIBER_IN; p.supportDifferential = false;
+                        p.name = "Fiber"; p.port = _PORT_LIST_.PORT_FIBER; p.supportDifferential = false;
                         inPortList.AddLast(p);
 
                         p = new PortInfo();
-                        p.name = "Port 1"; p.port = _PORT_LIST_.PORTLIST_PORT_1; p.supportDifferential = true;
+                        p.name = "Port 1"; p.port = _PORT_LIST_.PORT_1; p.supportDifferential = true;
                         inPortList.AddLast(p);
 
                         p = new PortInfo();
-                        p.name = "Port 1"; p.port = _PORT_LIST_.PORTLIST_PORT_1; p.supportDifferential = true;
+                        p.name = "Port 1"; p.port = _PORT_LIST_.PORT_1; p.supportDifferential = true;
                         outPortList.AddLast(p);
 
                         p = new PortInfo();
-                        p.name = "Port 2"; p.port = _PORT_LIST_.PORTLIST_PORT_2; p.supportDifferential = true;
+                        p.name = "Port 2"; p.port = _PORT_LIST_.PORT_2; p.supportDifferential = true;
                         outPortList.AddLast(p);
 
                         p = new PortInfo();
-                        p.name = "Port 3"; p.port = _PORT_LIST_.PORTLIST_PORT_3; p.supportDifferential = true;
+                        p.name = "Port 3"; p.port = _PORT_LIST_.PORT_3; p.supportDifferential = true;
                         outPortList.AddLast(p);
 
                         p = new PortInfo();
-                        p.name = "Port 4"; p.port = _PORT_LIST_.PORTLIST_PORT_4; p.supportDifferential = true;
+                        p.name = "Port 4"; p.port = _PORT_LIST_.PORT_4; p.supportDifferential = true;
                         outPortList.AddLast(p);
 
                         // This card has no digital I/O, so the DI polling worker is not started
@@ -160,11 +160,11 @@ namespace mxIrigbCardConf
                         this.Text += " (DA-IRIGB-4DIO-PCI104)";
 
                         p = new PortInfo();
-                        p.name = "Port 1"; p.port = _PORT_LIST_.PORTLIST_PORT_1; p.supportDifferential = true;
+                        p.name = "Port 1"; p.port = _PORT_LIST_.PORT_1; p.supportDifferential = true;
                         inPortList.AddLast(p);
 
                         p = new PortInfo();
-                        p.name = "Port 1"; p.port = _PORT_LIST_.PORTLIST_PORT_1; p.supportDifferential = true;
+                        p.name = "Port 1"; p.port = _PORT_LIST_.PORT_1; p.supportDifferential = true;
                         outPortList.AddLast(p);
 
                         groupBoxOutput.Enabled = false;
@@ -184,15 +184,15 @@ namespace mxIrigbCardConf
                         this.Text += " (DE2-IRIGB-4DIO)";
 
                         p = new PortInfo();
-                        p.name = "TTL"; p.port = _PORT_LIST_.PORTLIST_FIBER_IN; p.supportDifferential = false;
+                        p.name = "TTL"; p.port = _PORT_LIST_.PORT_FIBER; p.supportDifferential = false;
                         inPortList.AddLast(p);
 
                         p = new PortInfo();
-                        p.name = "DIFF"; p.port = _PORT_LIST_.PORTLIST_PORT_1; p.supportDifferential = true;
+                        p.name = "DIFF"; p.port = _PORT_LIST_.PORT_1; p.supportDifferential = true;
                         inPortList.AddLast(p);
 
                         p = new PortInfo();
-                        p.name = "DIFF"; p.port = _PORT_LIST_.PORTLIST_PORT_1; p.supportDifferential = true;
+                        p.name = "DIFF"; p.port = _PORT_LIST_.PORT_1; p.supportDifferential = true;
                         outPortList.AddLast(p);
 
                         labelOutputPort.Visible = false;
@@ -230,7 +230,7 @@ namespace mxIrigbCardConf
                     mxIrig.mxIrigbGetInputSignalType(irigbCardHandle, p.port, ref p.signalType, ref p.inverse);
                     // A port reported as off is shown as TTL, because the signal type combo only
                     // offers TTL and Differential and its index is the enum value.
-                    if (p.signalType == _SIGNAL_TYPE_.SIGNALTYPE_OFF) p.signalType = _SIGNAL_TYPE_.SIGNALTYPE_TTL;
+                    if (p.signalType == _SIGNAL_TYPE_.TYPE_UNKNOWN) p.signalType = _SIGNAL_TYPE_.TYPE_TTL;
                     comboBoxInputPort.Items.Add(p.name);
                 }
 
@@ -247,10 +247,10 @@ namespace mxIrigbCardConf
                 {
                     p = x;
                     mxIrig.mxIrigbGetOutputSignalType(irigbCardHandle, p.port, ref p.signalType, ref p.outputMode, ref p.inverse);
-                    if (p.signalType == _SIGNAL_TYPE_.SIGNALTYPE_OFF) p.signalType = _SIGNAL_TYPE_.SIGNALTYPE_TTL;
+                    if (p.signalType == _SIGNAL_TYPE_.TYPE_UNKNOWN) p.signalType = _SIGNAL_TYPE_.TYPE_TTL;
                     // An invalid output mode would have no combo entry, so it falls back to the
                     // mode driven from port 1 input.
-                    if (p.outputMode == _OUTPUT_MODE_.OUTPUTMODE_INVALID) p.outputMode = _OUTPUT_MODE_.OUTPUTMODE_FROM_PORT1;
+                    if (p.outputMode == _OUTPUT_MODE_.MODE_UNKNOWN) p.outputMode = _OUTPUT_MODE_.MODE_FROM_PORT1_IN;
                     comboBoxOutputPort.Items.Add(p.name);
                 }
 
@@ -262,8 +262,8 @@ namespace mxIrigbCardConf
                 // stored settings into the dependent combos, and those handlers write back to the
                 // same PortInfo.
                 comboBoxOutputPort.SelectedIndex = 0;
-                _PARITY_CHECK_MODE_ parityMode = _PARITY_CHECK_MODE_.PARITYCHECK_EVEN;
-                _RTC_SYNC_SOURCE_ rtcSrc = _RTC_SYNC_SOURCE_.RTCSRC_INTERNAL;
+                _PARITY_CHECK_MODE_ parityMode = _PARITY_CHECK_MODE_.PARITY_CHECK_EVEN;
+                _RTC_SYNC_SOURCE_ rtcSrc = _RTC_SYNC_SOURCE_.TIMESRC_FREERUN;
                 int ppsWidth = 0;
 
                 mxIrig.mxIrigbGetOutputParityCheckMode(irigbCardHandle, ref parityMode);
@@ -280,7 +280,7 @@ namespace mxIrigbCardConf
                 {
                     switch (rtcSrc)
                     {
-                        case _RTC_SYNC_SOURCE_.RTCSRC_PORT1:
+                        case _RTC_SYNC_SOURCE_.TIMESRC_PORT1:
                             comboBoxTimeSyncSrc.SelectedIndex = 1;
                             break;
                         default:
@@ -540,11 +540,11 @@ namespace mxIrigbCardConf
                     return;
                 }
 
-                _IRIG_SIGNAL_STATUS_ signalStatus = _IRIG_SIGNAL_STATUS_.IRIGSTATUS_INVALID;
+                _IRIG_SIGNAL_STATUS_ signalStatus = _IRIG_SIGNAL_STATUS_.IRIG_STATUS_UNKNOWN;
                 // Hardware ID 1 has no fiber input, and its status box is hidden.
                 if (hardwareId != 1)
                 {
-                    if (mxIrig.mxIrigbGetSignalStatus(irigbCardHandle, _RTC_SYNC_SOURCE_.RTCSRC_FIBER_IN, ref signalStatus))
+                    if (mxIrig.mxIrigbGetSignalStatus(irigbCardHandle, _RTC_SYNC_SOURCE_.TIMESRC_FIBER, ref signalStatus))
                     {
                         if (textBoxStatusPortFiber.InvokeRequired)
                         {
@@ -559,7 +559,7 @@ namespace mxIrigbCardConf
                     }
                 }
 
-                if (mxIrig.mxIrigbGetSignalStatus(irigbCardHandle, _RTC_SYNC_SOURCE_.RTCSRC_PORT1, ref signalStatus))
+                if (mxIrig.mxIrigbGetSignalStatus(irigbCardHandle, _RTC_SYNC_SOURCE_.TIMESRC_PORT1, ref signalStatus))
                 {
                     if (textBoxStatusPort1.InvokeRequired)
                     {
@@ -772,8 +772,8 @@ namespace mxIrigbCardConf
                 parityMode = 0;
             }
 
-            mxIrig.mxIrigbSetInputSignalType(irigbCardHandle, _PORT_LIST_.PORTLIST_FIBER_IN, (_SIGNAL_TYPE_)signalType, (inv == 0) ? false : true);
-            mxIrig.mxIrigbSetInputParityCheckMode(irigbCardHandle, _RTC_SYNC_SOURCE_.RTCSRC_FIBER_IN, (_PARITY_CHECK_MODE_)parityMode);
+            mxIrig.mxIrigbSetInputSignalType(irigbCardHandle, _PORT_LIST_.PORT_FIBER, (_SIGNAL_TYPE_)signalType, (inv == 0) ? false : true);
+            mxIrig.mxIrigbSetInputParityCheckMode(irigbCardHandle, _RTC_SYNC_SOURCE_.TIMESRC_FIBER, (_PARITY_CHECK_MODE_)parityMode);
 
             try
             {
@@ -788,8 +788,8 @@ namespace mxIrigbCardConf
                 parityMode = 0;
             }
 
-            mxIrig.mxIrigbSetInputSignalType(irigbCardHandle, _PORT_LIST_.PORTLIST_PORT_1, (_SIGNAL_TYPE_)signalType, (inv == 0) ? false : true);
-            mxIrig.mxIrigbSetInputParityCheckMode(irigbCardHandle, _RTC_SYNC_SOURCE_.RTCSRC_PORT1, (_PARITY_CHECK_MODE_)parityMode);
+            mxIrig.mxIrigbSetInputSignalType(irigbCardHandle, _PORT_LIST_.PORT_1, (_SIGNAL_TYPE_)signalType, (inv == 0) ? false : true);
+            mxIrig.mxIrigbSetInputParityCheckMode(irigbCardHandle, _RTC_SYNC_SOURCE_.TIMESRC_PORT1, (_PARITY_CHECK_MODE_)parityMode);
 
             try
             {
@@ -804,7 +804,7 @@ namespace mxIrigbCardConf
                 inv = 1;
             }
 
-            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, _PORT_LIST_.PORTLIST_PORT_1, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outMode, (inv == 0) ? false : true);
+            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, _PORT_LIST_.PORT_1, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outMode, (inv == 0) ? false : true);
 
             try
             {
@@ -819,7 +819,7 @@ namespace mxIrigbCardConf
                 inv = 1;
             }
 
-            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, _PORT_LIST_.PORTLIST_PORT_2, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outMode, (inv == 0) ? false : true);
+            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, _PORT_LIST_.PORT_2, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outMode, (inv == 0) ? false : true);
 
             try
             {
@@ -834,7 +834,7 @@ namespace mxIrigbCardConf
                 inv = 1;
             }
 
-            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, _PORT_LIST_.PORTLIST_PORT_3, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outMode, (inv == 0) ? false : true);
+            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, _PORT_LIST_.PORT_3, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outMode, (inv == 0) ? false : true);
 
             try
             {
@@ -849,7 +849,7 @@ namespace mxIrigbCardConf
                 inv = 1;
             }
 
-            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, _PORT_LIST_.PORTLIST_PORT_4, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outMode, (inv == 0) ? false : true);
+            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, _PORT_LIST_.PORT_4, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outMode, (inv == 0) ? false : true);
             
             int ppsWidth = 0;
             try
@@ -934,8 +934,8 @@ namespace mxIrigbCardConf
                     string port = "";
                     // Only the fiber input and port 1 have input registry names. Other ports are
                     // skipped.
-                    if (p.port == _PORT_LIST_.PORTLIST_FIBER_IN) port = "Fiber";
-                    else if (p.port == _PORT_LIST_.PORTLIST_PORT_1) port = "1";
+                    if (p.port == _PORT_LIST_.PORT_FIBER) port = "Fiber";
+                    else if (p.port == _PORT_LIST_.PORT_1) port = "1";
                     else continue;
 
                     // Enum values are stored as DWORDs, using the same numbering that GetParameter
@@ -956,10 +956,10 @@ namespace mxIrigbCardConf
                 {
                     PortInfo p = x;
                     string port = "";
-                    if (p.port == _PORT_LIST_.PORTLIST_PORT_1) port = "1";
-                    else if (p.port == _PORT_LIST_.PORTLIST_PORT_2) port = "2";
-                    else if (p.port == _PORT_LIST_.PORTLIST_PORT_3) port = "3";
-                    else if (p.port == _PORT_LIST_.PORTLIST_PORT_4) port = "4";
+                    if (p.port == _PORT_LIST_.PORT_1) port = "1";
+                    else if (p.port == _PORT_LIST_.PORT_2) port = "2";
+                    else if (p.port == _PORT_LIST_.PORT_3) port = "3";
+                    else if (p.port == _PORT_LIST_.PORT_4) port = "4";
                     else continue;
 
                     rsubk.SetValue(string.Format("OutPort{0}OutputMode", port), p.outputMode, RegistryValueKind.DWord);
@@ -1004,10 +1004,10 @@ namespace mxIrigbCardConf
                     switch (comboBoxTimeSyncSrc.SelectedIndex)
                     {
                         case 1:
-                            x = (int)_RTC_SYNC_SOURCE_.RTCSRC_PORT1;
+                            x = (int)_RTC_SYNC_SOURCE_.TIMESRC_PORT1;
                             break;
                         default:
-                            x = (int)_RTC_SYNC_SOURCE_.RTCSRC_INTERNAL;
+                            x = (int)_RTC_SYNC_SOURCE_.TIMESRC_FREERUN;
                             break;
                     }
                 }
