@@ -196,7 +196,8 @@ namespace mxIrigTests
                 Assert.Equal(new[] { true, false, false, true },
                              new[] { "Lsp", "Ls", "Dsp", "Dst" }.Select(n => Get<RadioButton>(form, "radioButtonStatus" + n).Checked));
 
-                TestCard.WaitFor(() => Get<CheckBox>(form, "checkBoxDin0").Checked);
+                // Input 2 is the last one set that a poll fills in.
+                TestCard.WaitFor(() => Get<CheckBox>(form, "checkBoxDin2").Checked);
                 Assert.Equal(new[] { true, false, true, false },
                              Enumerable.Range(0, 4).Select(n => Get<CheckBox>(form, "checkBoxDin" + n).Checked));
                 Assert.True(Get<CheckBox>(form, "checkBoxDout3").Checked);
