@@ -78,6 +78,7 @@ namespace mxIrigTests
             {
                 key.SetValue("InPort1SignalType", 1);
                 key.SetValue("InPort1Inverse", 1);
+                key.SetValue("InPort1Parity", 1);
                 key.SetValue("OutPort3OutputMode", 3);
                 key.SetValue("OutPort3SignalType", 1);
                 key.SetValue("OutPort3Inverse", 1);
@@ -92,9 +93,11 @@ namespace mxIrigTests
             {
                 Assert.Equal("TTL", Shows(form, "comboBoxInputSignalType"));
                 Assert.Equal("Normal", Shows(form, "comboBoxInputPolarity"));
+                Assert.Equal("Even", Shows(form, "comboBoxInputParityMode"));
                 Select(form, "comboBoxInputPort", 1);
                 Assert.Equal("Differential", Shows(form, "comboBoxInputSignalType"));
                 Assert.Equal("Inverse", Shows(form, "comboBoxInputPolarity"));
+                Assert.Equal("Odd", Shows(form, "comboBoxInputParityMode"));
 
                 Select(form, "comboBoxOutputPort", 2);
                 Assert.Equal("Differential", Shows(form, "comboBoxOutputSignalType"));

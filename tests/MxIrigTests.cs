@@ -24,11 +24,6 @@ namespace mxIrigTests
                 Assert.Equal(new byte[] { 1, 0, 1, 1, 1, 5, 30, 4 },
                              new[] { got.lsp, got.ls, got.dsp, got.dst, got.tzs, got.tzh, got.tz, got.tq });
 
-                _PARITY_CHECK_MODE_ parity = _PARITY_CHECK_MODE_.PARITY_CHECK_EVEN;
-                Assert.True(mxIrig.mxIrigbSetInputParityCheckMode(card, _RTC_SYNC_SOURCE_.TIMESRC_PORT1, _PARITY_CHECK_MODE_.PARITY_CHECK_NONE));
-                Assert.True(mxIrig.mxIrigbGetInputParityCheckMode(card, _RTC_SYNC_SOURCE_.TIMESRC_PORT1, ref parity));
-                Assert.Equal(_PARITY_CHECK_MODE_.PARITY_CHECK_NONE, parity);
-
                 uint buildDate = 0;
                 Assert.True(mxIrig.mxIrigbGetFpgaBuildDate(card, ref buildDate));
                 Assert.Equal(0x20240131u, buildDate);

@@ -228,6 +228,7 @@ namespace mxIrigbCardConf
                 {
                     p = x;
                     mxIrig.mxIrigbGetInputSignalType(irigbCardHandle, p.port, ref p.signalType, ref p.inverse);
+                    mxIrig.mxIrigbGetInputParityCheckMode(irigbCardHandle, (p.port == _PORT_LIST_.PORT_FIBER) ? _RTC_SYNC_SOURCE_.TIMESRC_FIBER : _RTC_SYNC_SOURCE_.TIMESRC_PORT1, ref p.parityCheckMode);
                     // A port reported as off is shown as TTL, because the signal type combo only
                     // offers TTL and Differential and its index is the enum value.
                     if (p.signalType == _SIGNAL_TYPE_.TYPE_UNKNOWN) p.signalType = _SIGNAL_TYPE_.TYPE_TTL;
