@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Threading;
 using Microsoft.Win32;
 using mxirigcs;
@@ -112,6 +114,43 @@ namespace mxIrigTests
                 mxIrig.mxIrigbClose(card);
                 service.StopService();
             }
+
+            // Stopped, it syncs no more and lets go of its reload event.
+            TextWriter console = Console.Out;
+            var written = new StringWriter();
+            Console.SetOut(written);
+            try
+            {
+                Thread.Sleep(1500);
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.DoesNotContain("Sync. Time", written.ToString());
+            Assert.Throws<WaitHandleCannotBeOpenedException>(() => EventWaitHandle.OpenExisting("Global\\mxSyncTime"));
+        }
+
+        [Fact]
+        public void WithoutArgumentsMainHandsTheServiceToTheServiceManager()
+        {
+            // The program as built beside the tests, not its shadow copy.
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mxSyncTimeSvc.exe") + "\"")
+            {
+                UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true
+            };
+            // Found through LD_LIBRARY_PATH, as the README's commands set it.
+            start.EnvironmentVariables["LD_PRELOAD"] = "libkernel32.so";
+            using (Process process = Process.Start(start))
+            {
+                process.StandardInput.Close();
+                bool exited = process.WaitForExit(10000);
+                if (!exited) process.Kill();
+                Assert.DoesNotContain("Press Q to quit", process.StandardOutput.ReadToEnd());
+                // Mono's ServiceBase.Run, reached outside a service manager.
+                Assert.Contains("Use mono-service", process.StandardError.ReadToEnd());
+                Assert.True(exited);
+            }
         }
 
         [Fact]
@@ -126,7 +165,7 @@ namespace mxIrigTests
                 Assert.EndsWith("pps 100 PARITY_CHECK_EVEN TIMESRC_FREERUN", CardSettings());
                 using (RegistryKey key = TestCard.Saved())
                     key.SetValue("PpsOutputWidth", 700);
-                // Services of earlier tests still wait on the same event and may take a signal.
+                // The reload runs on a pool thread; the signal is repeated until the card shows it.
                 TestCard.WaitFor(() =>
                 {
                     EventWaitHandle.OpenExisting("Global\\mxSyncTime").Set();

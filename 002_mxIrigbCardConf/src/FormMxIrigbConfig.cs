@@ -72,24 +72,28 @@ namespace mxIrigbCardConf
         {
             if (workerReportStatus != null)
             {
+                while (workerReportStatus.IsBusy) Application.DoEvents();
                 workerReportStatus.Dispose();
                 workerReportStatus = null;
             }
 
             if (workerReportDiStatus != null)
             {
+                while (workerReportDiStatus.IsBusy) Application.DoEvents();
                 workerReportDiStatus.Dispose();
                 workerReportDiStatus = null;
             }
 
             if (workerSetTimeToRtc != null)
             {
+                while (workerSetTimeToRtc.IsBusy) Application.DoEvents();
                 workerSetTimeToRtc.Dispose();
                 workerSetTimeToRtc = null;
             }
 
-            // The handle is closed after the workers are disposed. A worker still inside a native
-            // call may use the handle after this point.
+            // The handle is closed after the workers have left their loops and are disposed, so no
+            // worker is inside a native call then. The UI thread pumps while it waits, since the
+            // polling workers Invoke onto it.
             mxIrig.mxIrigbClose(irigbCardHandle);
         }
 
@@ -113,8 +117,7 @@ namespace mxIrigbCardConf
                 PortInfo p;
 
                 // Port lists and combo contents depend on the hardware ID. If the ID query fails,
-                // the lists stay empty and the initial value of 8 is kept, so the later
-                // SelectedIndex = 0 calls have no items to select.
+                // the device is reported as not found, as for an unknown ID.
                 if (mxIrig.mxIrigbGetHardwareID(irigbCardHandle, ref hardwareId))
                 {
                     if (hardwareId == 7)
@@ -213,6 +216,12 @@ namespace mxIrigbCardConf
                         this.Close();
                         return;
                     }
+                }
+                else
+                {
+                    MessageBox.Show("Selmeria Irig-B device not found!");
+                    this.Close();
+                    return;
                 }
 
                 comboBoxInputSignalType.Items.AddRange(irigSignalTypeString);
@@ -425,8 +434,10 @@ namespace mxIrigbCardConf
                 users.AddAccessRule(rule);
 
                 x.SetAccessControl(users);
+                x.Close();
                 x = EventWaitHandle.OpenExisting(eventName);
                 x.Set();
+                x.Close();
             }
             catch
             {

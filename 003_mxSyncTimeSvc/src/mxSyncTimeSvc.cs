@@ -30,6 +30,8 @@ namespace mxSyncTimeSvc
         Timer timerSyncPeriod;
         /// <summary>mutex object handle</summary>
         WaitHandle waitHandle;
+        /// <summary>registered wait on the mutex object</summary>
+        RegisteredWaitHandle registeredWaitHandle;
         #endregion
 
         #region Method Declarations
@@ -115,7 +117,7 @@ namespace mxSyncTimeSvc
                 // Passing false for executeOnlyOnce keeps the wait registered, so ReInitSyncTime
                 // runs on a thread-pool thread for every signal. With an infinite timeout,
                 // timedOut is never true.
-                ThreadPool.RegisterWaitForSingleObject(waitHandle, ReInitSyncTime, null, Timeout.Infinite, false);
+                registeredWaitHandle = ThreadPool.RegisterWaitForSingleObject(waitHandle, ReInitSyncTime, null, Timeout.Infinite, false);
 
                 Console.WriteLine("---Services start");
             } // else
@@ -127,8 +129,14 @@ namespace mxSyncTimeSvc
         {
             Console.WriteLine("+++Services stop");
             
-            // OnStop only closes the card handle. The timer and the registered wait are left as
-            // they are.
+            // The registered wait, the event and the timer are released before the card handle is
+            // closed. The lock lets a reload that is running finish first.
+            lock (this)
+            {
+                if (registeredWaitHandle != null) registeredWaitHandle.Unregister(null);
+                if (waitHandle != null) waitHandle.Close();
+                if (timerSyncPeriod != null) timerSyncPeriod.Dispose();
+            }
             mxIrig.mxIrigbClose(irigbCardHandle);
 
             Console.WriteLine("---Services stop");
@@ -338,7 +346,11 @@ namespace mxSyncTimeSvc
         private void ReInitSyncTime(object state, bool timedOut)
         {
             Console.WriteLine("ReInitSyncTime...");
-            this.Init();
+            // Reloads run one at a time, so two signals cannot build two timers.
+            lock (this)
+            {
+                this.Init();
+            }
         }
         #endregion
     }
@@ -441,7 +453,6 @@ namespace mxSyncTimeSvc
             bool isDebug = false;
 
             // install/uninstall service
-            isDebug = true;
             AllocConsole();
             if (args.Length > 0)
             {
