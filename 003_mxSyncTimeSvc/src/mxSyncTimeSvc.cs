@@ -147,11 +147,11 @@ namespace mxSyncTimeSvc
         private void Init()
         {
             string keyName = @"SOFTWARE\SELMERIA\IRIGPCI";
-            RegistryKey regestKey = Registry.LocalMachine;
-            RegistryKey RSOFTWAREMOXAIRIGPCIKey = regestKey.OpenSubKey(keyName);
+            RegistryKey localMachineKey = Registry.LocalMachine;
+            RegistryKey irigPciKey = localMachineKey.OpenSubKey(keyName);
             // Without the key, Init returns before touching the card or the timer, so a reload
             // leaves the current settings and any running timer in place.
-            if (RSOFTWAREMOXAIRIGPCIKey == null) return;
+            if (irigPciKey == null) return;
             int signalType = 0;
             int inverse = 0;
             int parity = 0;
@@ -163,9 +163,9 @@ namespace mxSyncTimeSvc
                 // GetValue returns the default 0 for a missing value. A value stored as anything
                 // other than a DWORD fails the int cast, and the catch then resets all three
                 // values of this group together.
-                signalType = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("InPortFiberSignalType", 0);
-                inverse = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("InPortFiberInverse", 0);
-                parity = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("InPortFiberParity", 0);              
+                signalType = (int)irigPciKey.GetValue("InPortFiberSignalType", 0);
+                inverse = (int)irigPciKey.GetValue("InPortFiberInverse", 0);
+                parity = (int)irigPciKey.GetValue("InPortFiberParity", 0);              
             }
             catch
             {
@@ -184,9 +184,9 @@ namespace mxSyncTimeSvc
 
             try
             {
-                signalType = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("InPort1SignalType", 0);
-                inverse = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("InPort1Inverse", 0);
-                parity = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("InPort1Parity", 0);
+                signalType = (int)irigPciKey.GetValue("InPort1SignalType", 0);
+                inverse = (int)irigPciKey.GetValue("InPort1Inverse", 0);
+                parity = (int)irigPciKey.GetValue("InPort1Parity", 0);
             }
             catch
             {
@@ -204,9 +204,9 @@ namespace mxSyncTimeSvc
 
             try
             {
-                writeValue = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("OutPort1OutputMode", 0);
-                signalType = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("OutPort1SignalType", 0);
-                inverse = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("OutPort1Inverse", 0);
+                writeValue = (int)irigPciKey.GetValue("OutPort1OutputMode", 0);
+                signalType = (int)irigPciKey.GetValue("OutPort1SignalType", 0);
+                inverse = (int)irigPciKey.GetValue("OutPort1Inverse", 0);
             }
             catch
             {
@@ -221,9 +221,9 @@ namespace mxSyncTimeSvc
 
             try
             {
-                writeValue = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("OutPort2OutputMode", 0);
-                signalType = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("OutPort2SignalType", 0);
-                inverse = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("OutPort2Inverse", 0);
+                writeValue = (int)irigPciKey.GetValue("OutPort2OutputMode", 0);
+                signalType = (int)irigPciKey.GetValue("OutPort2SignalType", 0);
+                inverse = (int)irigPciKey.GetValue("OutPort2Inverse", 0);
             }
             catch
             {
@@ -236,9 +236,9 @@ namespace mxSyncTimeSvc
 
             try
             {
-                writeValue = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("OutPort3OutputMode", 0);
-                signalType = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("OutPort3SignalType", 0);
-                inverse = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("OutPort3Inverse", 0);
+                writeValue = (int)irigPciKey.GetValue("OutPort3OutputMode", 0);
+                signalType = (int)irigPciKey.GetValue("OutPort3SignalType", 0);
+                inverse = (int)irigPciKey.GetValue("OutPort3Inverse", 0);
             }
             catch
             {
@@ -251,9 +251,9 @@ namespace mxSyncTimeSvc
 
             try
             {
-                writeValue = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("OutPort4OutputMode", 0);
-                signalType = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("OutPort4SignalType", 0);
-                inverse = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("OutPort4Inverse", 0);
+                writeValue = (int)irigPciKey.GetValue("OutPort4OutputMode", 0);
+                signalType = (int)irigPciKey.GetValue("OutPort4SignalType", 0);
+                inverse = (int)irigPciKey.GetValue("OutPort4Inverse", 0);
             }
             catch
             {
@@ -267,7 +267,7 @@ namespace mxSyncTimeSvc
             int ppsInterval = 0;
             try
             {
-                ppsInterval = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("PpsOutputWidth", 0);
+                ppsInterval = (int)irigPciKey.GetValue("PpsOutputWidth", 0);
             }
             catch
             {
@@ -280,7 +280,7 @@ namespace mxSyncTimeSvc
             int irigbOutputParity = 0;
             try
             {
-                irigbOutputParity = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("IrigBOutputParity", 0);
+                irigbOutputParity = (int)irigPciKey.GetValue("IrigBOutputParity", 0);
             }
             catch
             {
@@ -290,7 +290,7 @@ namespace mxSyncTimeSvc
             int sourceIndex = 0;
             try
             {
-                sourceIndex = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("SyncTimeSource", 0);
+                sourceIndex = (int)irigPciKey.GetValue("SyncTimeSource", 0);
             }
             catch
             {
@@ -301,16 +301,16 @@ namespace mxSyncTimeSvc
             int enable = 0;
             try
             {
-                second = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("SyncTime", 0);
-                enable = (int)RSOFTWAREMOXAIRIGPCIKey.GetValue("SyncTimeEnable", 0);
+                second = (int)irigPciKey.GetValue("SyncTime", 0);
+                enable = (int)irigPciKey.GetValue("SyncTimeEnable", 0);
             }
             catch
             {
             }
 
             // Close the key before the timer is built. Nothing after this line reads the registry.
-            RSOFTWAREMOXAIRIGPCIKey.Close();
-            RSOFTWAREMOXAIRIGPCIKey = null;
+            irigPciKey.Close();
+            irigPciKey = null;
 
             // Dispose the previous timer before a reload so a second one never runs alongside it.
             // If the new settings disable syncing, no timer remains.
