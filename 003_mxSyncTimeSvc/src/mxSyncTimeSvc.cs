@@ -156,7 +156,7 @@ namespace mxSyncTimeSvc
             int inverse = 0;
             int parity = 0;
             int portIndex = 0;
-            int writeValue = 0;
+            int outputMode = 0;
 
             try
             {
@@ -204,77 +204,77 @@ namespace mxSyncTimeSvc
 
             try
             {
-                writeValue = (int)irigPciKey.GetValue("OutPort1OutputMode", 0);
+                outputMode = (int)irigPciKey.GetValue("OutPort1OutputMode", 0);
                 signalType = (int)irigPciKey.GetValue("OutPort1SignalType", 0);
                 inverse = (int)irigPciKey.GetValue("OutPort1Inverse", 0);
             }
             catch
             {
                 Console.WriteLine("OutPort1Output faile");
-                writeValue = 0;
+                outputMode = 0;
                 signalType = 0;
                 // A failed read on an output group sets inverse to 1. An absent value reads as 0
                 // and so is not inverted.
                 inverse = 1;
             }
-            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, (_PORT_LIST_)1, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)writeValue, (inverse == 0) ? false : true);
+            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, (_PORT_LIST_)1, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outputMode, (inverse == 0) ? false : true);
 
             try
             {
-                writeValue = (int)irigPciKey.GetValue("OutPort2OutputMode", 0);
+                outputMode = (int)irigPciKey.GetValue("OutPort2OutputMode", 0);
                 signalType = (int)irigPciKey.GetValue("OutPort2SignalType", 0);
                 inverse = (int)irigPciKey.GetValue("OutPort2Inverse", 0);
             }
             catch
             {
                 Console.WriteLine("OutPort2Output faile");
-                writeValue = 0;
+                outputMode = 0;
                 signalType = 0;
                 inverse = 1;
             }
-            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, (_PORT_LIST_)2, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)writeValue, (inverse == 0) ? false : true);
+            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, (_PORT_LIST_)2, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outputMode, (inverse == 0) ? false : true);
 
             try
             {
-                writeValue = (int)irigPciKey.GetValue("OutPort3OutputMode", 0);
+                outputMode = (int)irigPciKey.GetValue("OutPort3OutputMode", 0);
                 signalType = (int)irigPciKey.GetValue("OutPort3SignalType", 0);
                 inverse = (int)irigPciKey.GetValue("OutPort3Inverse", 0);
             }
             catch
             {
                 Console.WriteLine("OutPort3Output faile");
-                writeValue = 0;
+                outputMode = 0;
                 signalType = 0;
                 inverse = 1;
             }
-            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, (_PORT_LIST_)3, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)writeValue, (inverse == 0) ? false : true);
+            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, (_PORT_LIST_)3, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outputMode, (inverse == 0) ? false : true);
 
             try
             {
-                writeValue = (int)irigPciKey.GetValue("OutPort4OutputMode", 0);
+                outputMode = (int)irigPciKey.GetValue("OutPort4OutputMode", 0);
                 signalType = (int)irigPciKey.GetValue("OutPort4SignalType", 0);
                 inverse = (int)irigPciKey.GetValue("OutPort4Inverse", 0);
             }
             catch
             {
                 Console.WriteLine("OutPort4Output faile");
-                writeValue = 0;
+                outputMode = 0;
                 signalType = 0;
                 inverse = 1;
             }
-            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, (_PORT_LIST_)4, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)writeValue, (inverse == 0) ? false : true);
+            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, (_PORT_LIST_)4, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outputMode, (inverse == 0) ? false : true);
 
-            int ppsInterval = 0;
+            int ppsWidth = 0;
             try
             {
-                ppsInterval = (int)irigPciKey.GetValue("PpsOutputWidth", 0);
+                ppsWidth = (int)irigPciKey.GetValue("PpsOutputWidth", 0);
             }
             catch
             {
             }
-            // An unreadable PpsOutputWidth leaves ppsInterval at 0, which is still sent to the
+            // An unreadable PpsOutputWidth leaves ppsWidth at 0, which is still sent to the
             // card. The same holds for the two reads below.
-            mxIrig.mxIrigbSetPpsWidth(irigbCardHandle, ppsInterval);
+            mxIrig.mxIrigbSetPpsWidth(irigbCardHandle, ppsWidth);
 
 
             int irigbOutputParity = 0;
