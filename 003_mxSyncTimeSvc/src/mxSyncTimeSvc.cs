@@ -155,7 +155,6 @@ namespace mxSyncTimeSvc
             int signalType = 0;
             int inverse = 0;
             int parity = 0;
-            int portIndex = 0;
             int outputMode = 0;
 
             try
@@ -176,11 +175,10 @@ namespace mxSyncTimeSvc
             Console.WriteLine("InPortFiberSignalType={0}", signalType);
             Console.WriteLine("InPortFiberInverse={0}", inverse);
             Console.WriteLine("InPortFiberParity={0}", parity);
-            portIndex = 0;
-            mxIrig.mxIrigbSetInputSignalType(irigbCardHandle, (_PORT_LIST_)portIndex, (_SIGNAL_TYPE_)signalType, (inverse == 0) ? false : true);
-            // The fiber input (port 0) pairs with sync source 1 for its parity check. InPort1
-            // below pairs port 1 with source 2.
-            mxIrig.mxIrigbSetInputParityCheckMode(irigbCardHandle, (_RTC_SYNC_SOURCE_)1, (_PARITY_CHECK_MODE_)parity);
+            mxIrig.mxIrigbSetInputSignalType(irigbCardHandle, _PORT_LIST_.PORT_FIBER, (_SIGNAL_TYPE_)signalType, (inverse == 0) ? false : true);
+            // The fiber input pairs with the fiber sync source for its parity check. InPort1
+            // below pairs port 1 with the port 1 source.
+            mxIrig.mxIrigbSetInputParityCheckMode(irigbCardHandle, _RTC_SYNC_SOURCE_.TIMESRC_FIBER, (_PARITY_CHECK_MODE_)parity);
 
             try
             {
@@ -198,9 +196,8 @@ namespace mxSyncTimeSvc
             Console.WriteLine("InPort1SignalType={0}", signalType);
             Console.WriteLine("InPort1Inverse={0}", inverse);
             Console.WriteLine("InPort1Parity={0}", parity);
-            portIndex = 1;
-            mxIrig.mxIrigbSetInputSignalType(irigbCardHandle, (_PORT_LIST_)portIndex, (_SIGNAL_TYPE_)signalType, (inverse == 0) ? false : true);
-            mxIrig.mxIrigbSetInputParityCheckMode(irigbCardHandle, (_RTC_SYNC_SOURCE_)2, (_PARITY_CHECK_MODE_)parity);
+            mxIrig.mxIrigbSetInputSignalType(irigbCardHandle, _PORT_LIST_.PORT_1, (_SIGNAL_TYPE_)signalType, (inverse == 0) ? false : true);
+            mxIrig.mxIrigbSetInputParityCheckMode(irigbCardHandle, _RTC_SYNC_SOURCE_.TIMESRC_PORT1, (_PARITY_CHECK_MODE_)parity);
 
             try
             {
@@ -217,7 +214,7 @@ namespace mxSyncTimeSvc
                 // and so is not inverted.
                 inverse = 1;
             }
-            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, (_PORT_LIST_)1, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outputMode, (inverse == 0) ? false : true);
+            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, _PORT_LIST_.PORT_1, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outputMode, (inverse == 0) ? false : true);
 
             try
             {
@@ -232,7 +229,7 @@ namespace mxSyncTimeSvc
                 signalType = 0;
                 inverse = 1;
             }
-            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, (_PORT_LIST_)2, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outputMode, (inverse == 0) ? false : true);
+            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, _PORT_LIST_.PORT_2, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outputMode, (inverse == 0) ? false : true);
 
             try
             {
@@ -247,7 +244,7 @@ namespace mxSyncTimeSvc
                 signalType = 0;
                 inverse = 1;
             }
-            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, (_PORT_LIST_)3, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outputMode, (inverse == 0) ? false : true);
+            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, _PORT_LIST_.PORT_3, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outputMode, (inverse == 0) ? false : true);
 
             try
             {
@@ -262,7 +259,7 @@ namespace mxSyncTimeSvc
                 signalType = 0;
                 inverse = 1;
             }
-            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, (_PORT_LIST_)4, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outputMode, (inverse == 0) ? false : true);
+            mxIrig.mxIrigbSetOutputSignalType(irigbCardHandle, _PORT_LIST_.PORT_4, (_SIGNAL_TYPE_)signalType, (_OUTPUT_MODE_)outputMode, (inverse == 0) ? false : true);
 
             int ppsWidth = 0;
             try
