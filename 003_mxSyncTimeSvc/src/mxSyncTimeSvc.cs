@@ -17,7 +17,7 @@ using mxirigcs;
 namespace mxSyncTimeSvc
 {
     /// <summary>
-    /// Mutex object & method for synchronize
+    /// The time sync service: applies the saved settings to the card and syncs the clock
     /// </summary>
     public class ServiceSyncTime : ServiceBase
     {
@@ -28,9 +28,9 @@ namespace mxSyncTimeSvc
         IntPtr irigbCardHandle;
         /// <summary>To set sync time per time interval</summary>
         Timer timerSyncPeriod;
-        /// <summary>mutex object handle</summary>
+        /// <summary>reload event handle</summary>
         WaitHandle waitHandle;
-        /// <summary>registered wait on the mutex object</summary>
+        /// <summary>registered wait on the reload event</summary>
         RegisteredWaitHandle registeredWaitHandle;
         #endregion
 
@@ -108,7 +108,7 @@ namespace mxSyncTimeSvc
                 mxIrig.mxIrigbSyncTime(irigbCardHandle, true);
                 // Init
                 Init();
-                // Create mutex object
+                // Create reload event
                 bool exists;
                 // The named event lives in the Global namespace, so a process in another session
                 // can signal a settings reload. AutoReset clears it after each wake, so every Set
@@ -336,10 +336,10 @@ namespace mxSyncTimeSvc
             mxIrig.mxIrigbSyncTime(irigbCardHandle, false);
         }
         /// <summary>
-        /// Call back method for one thread's role situation when le software polled to another thread.
+        /// Call back method run on a thread-pool thread each time the reload event is signalled.
         /// </summary>
-        /// <param name="state">firstly object state which will be set to waitHandle</param>
-        /// <param name="timedOut">setting expired time</param>
+        /// <param name="state">Unused object state</param>
+        /// <param name="timedOut">true if the wait timed out, which an infinite wait never does</param>
         private void ReInitSyncTime(object state, bool timedOut)
         {
             Console.WriteLine("ReInitSyncTime...");
