@@ -97,7 +97,7 @@ namespace mxIrigbCardConf
             mxIrig.mxIrigbClose(irigbCardHandle);
         }
 
-        private int hardwareId = 8;
+        private int hardwareId = (int)_IRIGB_BOARD_HWID_.MAX_BOARD_HWID;
         
         private void FormMxIrigbConfig_Load(object sender, EventArgs e)
         {
@@ -120,7 +120,7 @@ namespace mxIrigbCardConf
                 // the device is reported as not found, as for an unknown ID.
                 if (mxIrig.mxIrigbGetHardwareID(irigbCardHandle, ref hardwareId))
                 {
-                    if (hardwareId == 7)
+                    if (hardwareId == (int)_IRIGB_BOARD_HWID_.DA_IRIGB_S)
                     {
                         //DA-IRIGB_S
                         this.Text += " (DA-IRIGB-S)";
@@ -157,7 +157,7 @@ namespace mxIrigbCardConf
                         comboBoxTimeSyncSrc.Items.AddRange(irigSyncSourceString);
                         comboBoxOutputMode.Items.AddRange(irigSignalOutputModeString);
                     }
-                    else if (hardwareId == 1)
+                    else if (hardwareId == (int)_IRIGB_BOARD_HWID_.DA_IRIGB_4DIO_PCI104)
                     {
                         //DA-IRIGB-4DIO-PCI104
                         this.Text += " (DA-IRIGB-4DIO-PCI104)";
@@ -181,7 +181,7 @@ namespace mxIrigbCardConf
 
                         comboBoxOutputMode.Items.AddRange(irigSignalOutputModeString);
                     }
-                    else if (hardwareId == 2)
+                    else if (hardwareId == (int)_IRIGB_BOARD_HWID_.DE2_IRIGB_4DIO)
                     {
                         //DE2_IRIGB_4DIO
                         this.Text += " (DE2-IRIGB-4DIO)";
@@ -286,7 +286,7 @@ namespace mxIrigbCardConf
                 // On this card the sync source combo holds only "Free run" and "Port 1 In", so
                 // combo index 1 maps to the port 1 source and every other source falls back to
                 // index 0. SetParameter applies the reverse mapping and must stay in step with it.
-                if (hardwareId == 1)
+                if (hardwareId == (int)_IRIGB_BOARD_HWID_.DA_IRIGB_4DIO_PCI104)
                 {
                     switch (rtcSrc)
                     {
@@ -554,7 +554,7 @@ namespace mxIrigbCardConf
 
                 _IRIG_SIGNAL_STATUS_ signalStatus = _IRIG_SIGNAL_STATUS_.IRIG_STATUS_UNKNOWN;
                 // Hardware ID 1 has no fiber input, and its status box is hidden.
-                if (hardwareId != 1)
+                if (hardwareId != (int)_IRIGB_BOARD_HWID_.DA_IRIGB_4DIO_PCI104)
                 {
                     if (mxIrig.mxIrigbGetSignalStatus(irigbCardHandle, _RTC_SYNC_SOURCE_.TIMESRC_FIBER, ref signalStatus))
                     {
@@ -1011,7 +1011,7 @@ namespace mxIrigbCardConf
                 // Reverse of the index mapping in the load handler: on hardware ID 1 the two-entry
                 // combo is translated back to enum values; on other cards the index is stored as
                 // is.
-                if (hardwareId == 1)
+                if (hardwareId == (int)_IRIGB_BOARD_HWID_.DA_IRIGB_4DIO_PCI104)
                 {
                     switch (comboBoxTimeSyncSrc.SelectedIndex)
                     {
