@@ -235,13 +235,12 @@ namespace mxIrigbCardConf
 
                 foreach (PortInfo x in inPortList)
                 {
-                    p = x;
-                    mxIrig.mxIrigbGetInputSignalType(irigbCardHandle, p.port, ref p.signalType, ref p.inverse);
-                    mxIrig.mxIrigbGetInputParityCheckMode(irigbCardHandle, (p.port == _PORT_LIST_.PORT_FIBER) ? _RTC_SYNC_SOURCE_.TIMESRC_FIBER : _RTC_SYNC_SOURCE_.TIMESRC_PORT1, ref p.parityCheckMode);
+                    mxIrig.mxIrigbGetInputSignalType(irigbCardHandle, x.port, ref x.signalType, ref x.inverse);
+                    mxIrig.mxIrigbGetInputParityCheckMode(irigbCardHandle, (x.port == _PORT_LIST_.PORT_FIBER) ? _RTC_SYNC_SOURCE_.TIMESRC_FIBER : _RTC_SYNC_SOURCE_.TIMESRC_PORT1, ref x.parityCheckMode);
                     // A port reported as off is shown as TTL, because the signal type combo only
                     // offers TTL and Differential and its index is the enum value.
-                    if (p.signalType == _SIGNAL_TYPE_.TYPE_UNKNOWN) p.signalType = _SIGNAL_TYPE_.TYPE_TTL;
-                    comboBoxInputPort.Items.Add(p.name);
+                    if (x.signalType == _SIGNAL_TYPE_.TYPE_UNKNOWN) x.signalType = _SIGNAL_TYPE_.TYPE_TTL;
+                    comboBoxInputPort.Items.Add(x.name);
                 }
 
                 comboBoxInputSignalType.SelectedIndexChanged += new EventHandler(comboBoxInputSignalType_SelectedIndexChanged);
@@ -255,13 +254,12 @@ namespace mxIrigbCardConf
 
                 foreach (PortInfo x in outPortList)
                 {
-                    p = x;
-                    mxIrig.mxIrigbGetOutputSignalType(irigbCardHandle, p.port, ref p.signalType, ref p.outputMode, ref p.inverse);
-                    if (p.signalType == _SIGNAL_TYPE_.TYPE_UNKNOWN) p.signalType = _SIGNAL_TYPE_.TYPE_TTL;
+                    mxIrig.mxIrigbGetOutputSignalType(irigbCardHandle, x.port, ref x.signalType, ref x.outputMode, ref x.inverse);
+                    if (x.signalType == _SIGNAL_TYPE_.TYPE_UNKNOWN) x.signalType = _SIGNAL_TYPE_.TYPE_TTL;
                     // An invalid output mode would have no combo entry, so it falls back to the
                     // mode driven from port 1 input.
-                    if (p.outputMode == _OUTPUT_MODE_.MODE_UNKNOWN) p.outputMode = _OUTPUT_MODE_.MODE_FROM_PORT1_IN;
-                    comboBoxOutputPort.Items.Add(p.name);
+                    if (x.outputMode == _OUTPUT_MODE_.MODE_UNKNOWN) x.outputMode = _OUTPUT_MODE_.MODE_FROM_PORT1_IN;
+                    comboBoxOutputPort.Items.Add(x.name);
                 }
 
                 comboBoxOutputSignalType.SelectedIndexChanged += new EventHandler(comboBoxOutputSignalType_SelectedIndexChanged);
@@ -624,11 +622,11 @@ namespace mxIrigbCardConf
                     {
                         // tq indexes the 16-entry quality table, so it must be in the range 0 to
                         // 15.
-                        textBoxStatusTimeQuality.Invoke(new MethodInvoker(delegate() { textBoxStatusTimeQuality.Text = irigTimeQualityString[(int)rtctime.tq]; }));
+                        textBoxStatusTimeQuality.Invoke(new MethodInvoker(delegate() { textBoxStatusTimeQuality.Text = irigTimeQualityString[rtctime.tq]; }));
                     }
                     else
                     {
-                        textBoxStatusTimeQuality.Text = irigTimeQualityString[(int)rtctime.tq];
+                        textBoxStatusTimeQuality.Text = irigTimeQualityString[rtctime.tq];
                     }
 
                     if (radioButtonStatusLsp.InvokeRequired)
@@ -939,10 +937,8 @@ namespace mxIrigbCardConf
 
             try
             {
-                foreach (PortInfo x in inPortList)
+                foreach (PortInfo p in inPortList)
                 {
-                    PortInfo p = x;
-
                     string port = "";
                     // Only the fiber input and port 1 have input registry names. Other ports are
                     // skipped.
@@ -964,9 +960,8 @@ namespace mxIrigbCardConf
 
             try
             {
-                foreach (PortInfo x in outPortList)
+                foreach (PortInfo p in outPortList)
                 {
-                    PortInfo p = x;
                     string port = "";
                     if (p.port == _PORT_LIST_.PORT_1) port = "1";
                     else if (p.port == _PORT_LIST_.PORT_2) port = "2";
