@@ -1,6 +1,6 @@
 /*
  * Stand-in for the IRIG-B card's native driver library (mxirig.dll), which is not here.
- * It is written from the declarations and comments in 001_mxirigcs/src/mxirigcs.cs alone.
+ * It is written from the declarations and comments in mxirigcs/src/mxirigcs.cs alone.
  * One card, index 0, kept in memory for this process. What a wire or the board would feed
  * comes from the environment:
  *   MXIRIG_HWID    hardware ID of the card (default 7); 0 means no card
