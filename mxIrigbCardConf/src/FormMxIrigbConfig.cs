@@ -413,7 +413,7 @@ namespace mxIrigbCardConf
             SetParameter();
             try
             {
-                EventWaitHandle x = null;
+                EventWaitHandle syncEvent = null;
                 string eventName = "Global\\mxSyncTime";
 
                 // The named global event belongs to the sync service. The handle is opened only
@@ -421,21 +421,21 @@ namespace mxIrigbCardConf
                 // removed and an allow rule for Modify and Synchronize is added, so that the
                 // reopen with default rights below can call Set. If any step throws, the service
                 // is reported as not running.
-                x = EventWaitHandle.OpenExisting(eventName, System.Security.AccessControl.EventWaitHandleRights.ReadPermissions | System.Security.AccessControl.EventWaitHandleRights.ChangePermissions);
-                EventWaitHandleSecurity users = x.GetAccessControl();
+                syncEvent = EventWaitHandle.OpenExisting(eventName, EventWaitHandleRights.ReadPermissions | EventWaitHandleRights.ChangePermissions);
+                EventWaitHandleSecurity eventSecurity = syncEvent.GetAccessControl();
 
                 string user = Environment.UserDomainName + "\\" + Environment.UserName;
-                EventWaitHandleAccessRule rule = new EventWaitHandleAccessRule(user, System.Security.AccessControl.EventWaitHandleRights.Modify | System.Security.AccessControl.EventWaitHandleRights.Synchronize, AccessControlType.Deny);
+                EventWaitHandleAccessRule rule = new EventWaitHandleAccessRule(user, EventWaitHandleRights.Modify | EventWaitHandleRights.Synchronize, AccessControlType.Deny);
 
-                users.RemoveAccessRule(rule);
-                rule = new EventWaitHandleAccessRule(user, System.Security.AccessControl.EventWaitHandleRights.Modify | System.Security.AccessControl.EventWaitHandleRights.Synchronize, AccessControlType.Allow);
-                users.AddAccessRule(rule);
+                eventSecurity.RemoveAccessRule(rule);
+                rule = new EventWaitHandleAccessRule(user, EventWaitHandleRights.Modify | EventWaitHandleRights.Synchronize, AccessControlType.Allow);
+                eventSecurity.AddAccessRule(rule);
 
-                x.SetAccessControl(users);
-                x.Close();
-                x = EventWaitHandle.OpenExisting(eventName);
-                x.Set();
-                x.Close();
+                syncEvent.SetAccessControl(eventSecurity);
+                syncEvent.Close();
+                syncEvent = EventWaitHandle.OpenExisting(eventName);
+                syncEvent.Set();
+                syncEvent.Close();
             }
             catch
             {
@@ -1001,7 +1001,7 @@ namespace mxIrigbCardConf
 
             try
             {
-                int x = 0;
+                int syncSrc = 0;
                 int val = 0;
                 // Reverse of the index mapping in the load handler: on hardware ID 1 the two-entry
                 // combo is translated back to enum values; on other cards the index is stored as
@@ -1011,19 +1011,19 @@ namespace mxIrigbCardConf
                     switch (comboBoxTimeSyncSrc.SelectedIndex)
                     {
                         case 1:
-                            x = (int)_RTC_SYNC_SOURCE_.TIMESRC_PORT1;
+                            syncSrc = (int)_RTC_SYNC_SOURCE_.TIMESRC_PORT1;
                             break;
                         default:
-                            x = (int)_RTC_SYNC_SOURCE_.TIMESRC_FREERUN;
+                            syncSrc = (int)_RTC_SYNC_SOURCE_.TIMESRC_FREERUN;
                             break;
                     }
                 }
                 else
                 {
-                    x = comboBoxTimeSyncSrc.SelectedIndex;
+                    syncSrc = comboBoxTimeSyncSrc.SelectedIndex;
                 }
 
-                rsubk.SetValue("SyncTimeSource", x, RegistryValueKind.DWord);
+                rsubk.SetValue("SyncTimeSource", syncSrc, RegistryValueKind.DWord);
                 val = Convert.ToInt32(textBoxSyncPerSec.Text);
                 rsubk.SetValue("SyncTime", val, RegistryValueKind.DWord);
                 if (checkBoxSyncPerTime.Checked) val = 1; else val = 0;
